@@ -8,13 +8,13 @@ using System.Linq;
 
 namespace Example
 {
-    /// <summary>
-    /// Does the host's part: loads the module's services in order of priority, then reads the
-    /// upload settings through the configuration service.
-    /// </summary>
     public class Program
     {
-        static void Main(string[] args)
+        /// <summary>
+        /// Does the host's part: the cache plug-in beside this module, then the module's actions in
+        /// order of priority.
+        /// </summary>
+        public static WebApplication Start(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
             builder.Services.AddSingleton<IGeneralCacheServer, GeneralCacheServer>();
@@ -23,9 +23,12 @@ namespace Example
             {
                 action.Value(builder.Services);
             }
+            return builder.Build();
+        }
 
-            var app = builder.Build();
-            var uploadConfig = app.Services.GetRequiredService<IConfigServerice>().GetUploadConfig();
+        static void Main(string[] args)
+        {
+            var uploadConfig = Start(args).Services.GetRequiredService<IConfigServerice>().GetUploadConfig();
             Console.WriteLine($"WebRootPath: {uploadConfig.WebRootPath}");
             Console.WriteLine($"ContentRootPath: {uploadConfig.ContentRootPath}");
         }
