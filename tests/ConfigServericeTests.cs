@@ -41,7 +41,10 @@ namespace Tests
         {
             var services = Program.Start(new[] { "--webroot", "wwwroot" }).Services;
             var environment = services.GetRequiredService<IWebHostEnvironment>();
+            var upload = Path.Combine(AppContext.BaseDirectory, "config/Upload.json");
+            File.Move(upload, upload + ".off", true);
             var config = services.GetRequiredService<IConfigServerice>().GetUploadConfig();
+            File.Move(upload + ".off", upload);
             Assert.Equal(environment.WebRootPath, config.WebRootPath);
             Assert.Equal(environment.ContentRootPath, config.ContentRootPath);
             Assert.Same(config, services.GetRequiredService<IConfigServerice>().GetUploadConfig());

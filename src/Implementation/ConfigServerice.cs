@@ -55,10 +55,10 @@ namespace NormeLor.Service.Plugin.Config.Implementation
             // the last assignment wins.
             if (uploadConfig == null)
             {
-                uploadConfig = ReadConfig<UploadConfig>("config/Upload.json");
-                // If the read failed, uploadConfig is null here and this line throws.
-                uploadConfig.WebRootPath = hostingEnvironment.WebRootPath;
-                uploadConfig.ContentRootPath = hostingEnvironment.ContentRootPath;
+                var config = ReadConfig<UploadConfig>("config/Upload.json") ?? new UploadConfig();
+                config.WebRootPath = hostingEnvironment.WebRootPath;
+                config.ContentRootPath = hostingEnvironment.ContentRootPath;
+                uploadConfig = config;
             }
             return uploadConfig;
         }
